@@ -1,7 +1,10 @@
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("NORTHWNDModel", "FK_Orders_Customers", "Customers", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(wpf_Ef_DataGrid.Customer), "Orders", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(wpf_Ef_DataGrid.Order), true)]
+
 namespace wpf_Ef_DataGrid
 {
-    using System.Data.Objects;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.EntityClient;
     
     public class NORTHWNDEntities : ObjectContext
     {

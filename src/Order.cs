@@ -1,7 +1,7 @@
 namespace wpf_Ef_DataGrid
 {
     using System;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using System.Xml.Serialization;
     using System.Runtime.Serialization;
     
