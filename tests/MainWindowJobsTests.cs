@@ -92,7 +92,7 @@ namespace wpf_Ef_DataGrid.Tests {
             this.NorthwindContext.DeleteObject(loaded);
 
             var unsaved = new Order();
-            unsaved.Customer = loaded.Customer;
+            unsaved.Customer = ordersList[0].Customer;
             this.NorthwindContext.AddToOrders(unsaved);
             this.NorthwindContext.DeleteObject(unsaved);
             Assert.Equal(EntityState.Detached, unsaved.EntityState);
