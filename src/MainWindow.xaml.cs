@@ -54,7 +54,7 @@ namespace wpf_Ef_DataGrid {
         }
         
         void btnDeletar_Click(object sender, System.Windows.RoutedEventArgs e) {
-            if ((this.CustomersCombo.SelectedIndex >= 0)) {
+            if ((this.CustomersCombo.SelectedIndex >= 0) && (this.OrdersDataGrid.SelectedItem is Order)) {
                 try {
                     wpf_Ef_DataGrid.Order itemAux = ((Order)(this.OrdersDataGrid.SelectedItem));
                     this.OrdersList.Remove(itemAux);
