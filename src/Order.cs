@@ -20,7 +20,7 @@ namespace wpf_Ef_DataGrid
         /// Create a new Order object.
         /// </summary>
         /// <param name="orderID">Initial value of the OrderID property.</param>
-        public static Order CreateOrder(global::System.Int32 orderID)
+        public static Order CreateOrder(int orderID)
         {
             // Only the key is set; every other property starts null.
             return new Order() { OrderID = orderID };
@@ -96,7 +96,7 @@ namespace wpf_Ef_DataGrid
     
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> OrderDate
+        public Nullable<DateTime> OrderDate
         {
             get
             {
@@ -109,11 +109,11 @@ namespace wpf_Ef_DataGrid
                 ReportPropertyChanged("OrderDate");
             }
         }
-        private Nullable<global::System.DateTime> _OrderDate;
+        private Nullable<DateTime> _OrderDate;
     
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> RequiredDate
+        public Nullable<DateTime> RequiredDate
         {
             get
             {
@@ -126,11 +126,11 @@ namespace wpf_Ef_DataGrid
                 ReportPropertyChanged("RequiredDate");
             }
         }
-        private Nullable<global::System.DateTime> _RequiredDate;
+        private Nullable<DateTime> _RequiredDate;
     
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> ShippedDate
+        public Nullable<DateTime> ShippedDate
         {
             get
             {
@@ -143,7 +143,7 @@ namespace wpf_Ef_DataGrid
                 ReportPropertyChanged("ShippedDate");
             }
         }
-        private Nullable<global::System.DateTime> _ShippedDate;
+        private Nullable<DateTime> _ShippedDate;
     
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
