@@ -54,9 +54,8 @@ namespace wpf_Ef_DataGrid {
         }
         
         void btnDeletar_Click(object sender, RoutedEventArgs e) {
-            if ((this.CustomersCombo.SelectedIndex >= 0) && (this.OrdersDataGrid.SelectedItem is Order)) {
+            if ((this.CustomersCombo.SelectedIndex >= 0) && (this.OrdersDataGrid.SelectedItem is Order selectedOrder)) {
                 try {
-                    Order selectedOrder = (Order)this.OrdersDataGrid.SelectedItem;
                     this.OrdersList.Remove(selectedOrder);
                     // Deleting an order that was added but never saved only detaches it, with
                     // nothing sent to the database.
